@@ -91,7 +91,7 @@ namespace BeReport
                     {
                         BeParagraph para = new BeParagraph();
                         para.HorAligment = JustificationValues.Center;
-                        para.AddContent(tabname, 12, BeColor.DardBlue, true, false, UnderlineValues.None);
+                        para.AddContent(tabname, 12, BeColor.DarkBlue, true, false, UnderlineValues.None);
                         m_wordDoc.AddParagraph(para);
                         m_wordDoc.AddParagraph("", ParagraphStyleTypes.Title);
                         //编制日期换页
@@ -117,7 +117,7 @@ namespace BeReport
             m_wordDoc.Save();
             m_wordDoc.Close();
 
-            System.Diagnostics.Process.Start(m_wordDoc.FileName);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(m_wordDoc.FileName) { UseShellExecute = true });
         }
 
         private void AddReportTab(List<string> TabList)

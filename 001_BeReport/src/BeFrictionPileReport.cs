@@ -446,7 +446,7 @@ namespace BeReport
 
             m_wordDoc.AddParagraph("土层参数", ParagraphStyleTypes.Heading2);
             m_wordDoc.AddParagraph("所采用的钻孔资料为：" + m_reader.m_zkName);
-            m_wordDoc.AddParagraph("表1. 桩位处土层参数", ParagraphStyleTypes.TableTitle,
+            m_wordDoc.AddParagraph("表1. 桩位处土层参数", ParagraphStyleTypes.Caption,
                 DocumentFormat.OpenXml.Wordprocessing.JustificationValues.Center);
             BeTable table = new BeTable();
             table.ColumnWidths = new double[] { 10, 10, 14, 11, 11, 11, 11, 11, 11};

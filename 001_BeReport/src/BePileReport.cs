@@ -33,7 +33,7 @@ namespace BeReport
         {
             m_wordDoc.Save();
             m_wordDoc.Close();
-            System.Diagnostics.Process.Start(m_wordDoc.FileName);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(m_wordDoc.FileName) { UseShellExecute = true });
         }
 
         protected void AddCoverPage(string title, string analyser, string checker)
@@ -41,14 +41,14 @@ namespace BeReport
             int icnt = 0;
             for (icnt = 0; icnt < 3; icnt++)
             {
-                m_wordDoc.AddParagraph("", ParagraphStyleTypes.Plain);
+                m_wordDoc.AddParagraph("", ParagraphStyleTypes.Normal);
             }
 
-            m_wordDoc.AddParagraph(title, ParagraphStyleTypes.Plain);
+            m_wordDoc.AddParagraph(title, ParagraphStyleTypes.Normal);
 
             for (icnt = 0; icnt < 3; icnt++)
             {
-                m_wordDoc.AddParagraph("", ParagraphStyleTypes.Plain);
+                m_wordDoc.AddParagraph("", ParagraphStyleTypes.Normal);
             }
 
             BeParagraph paragraph = new BeParagraph();
@@ -57,7 +57,7 @@ namespace BeReport
             paragraph.AddContent(str, 12, BeColor.Black, true, false, DocumentFormat.OpenXml.Wordprocessing.UnderlineValues.None);
             m_wordDoc.AddParagraph(paragraph);
 
-            m_wordDoc.AddParagraph("", ParagraphStyleTypes.Plain);
+            m_wordDoc.AddParagraph("", ParagraphStyleTypes.Normal);
             paragraph = new BeParagraph();
             paragraph.HorAligment = DocumentFormat.OpenXml.Wordprocessing.JustificationValues.Center;
             str = string.Format("审核：{0}", checker);
@@ -66,7 +66,7 @@ namespace BeReport
 
             for (icnt = 0; icnt < 5; icnt++)
             {
-                m_wordDoc.AddParagraph("", ParagraphStyleTypes.Plain);
+                m_wordDoc.AddParagraph("", ParagraphStyleTypes.Normal);
             }
 
             paragraph = new BeParagraph();

@@ -41,7 +41,7 @@ public class BeSinkingPileReport : BePileReport
     {
 
         //桩基承载力计算
-        m_wordDoc.AddParagraph("桩基承载力计算", ParagraphStyleTypes.Paragraph_1st);
+        m_wordDoc.AddParagraph("桩基承载力计算", ParagraphStyleTypes.Heading1);
         m_wordDoc.AddParagraph("通过计算得出桩端支承在第" + m_reader.m_nlayerOfPileEnd + "层土内。");
         
 
@@ -58,7 +58,7 @@ public class BeSinkingPileReport : BePileReport
         
 
         //桩侧摩阻力计算
-        m_wordDoc.AddParagraph("桩侧摩阻力计算", ParagraphStyleTypes.Paragraph_2nd);
+        m_wordDoc.AddParagraph("桩侧摩阻力计算", ParagraphStyleTypes.Heading2);
 
         frag = new BeMFragment();
         frag.AddArgument(GetFrictionForceFormula());
@@ -69,7 +69,7 @@ public class BeSinkingPileReport : BePileReport
 
 
         //桩端阻力计算
-        m_wordDoc.AddParagraph("桩端阻力计算", ParagraphStyleTypes.Paragraph_2nd);
+        m_wordDoc.AddParagraph("桩端阻力计算", ParagraphStyleTypes.Heading2);
         m_wordDoc.AddParagraph("桩端阻力：");
         frag = new BeMFragment();
         frag.AddArgument(GetBearingCapacityFormula());
@@ -79,7 +79,7 @@ public class BeSinkingPileReport : BePileReport
         m_wordDoc.AddMath(math);
 
         //桩基容许值计算
-        m_wordDoc.AddParagraph("桩基承载力容许值计算", ParagraphStyleTypes.Paragraph_2nd);
+        m_wordDoc.AddParagraph("桩基承载力容许值计算", ParagraphStyleTypes.Heading2);
 
         frag = new BeMFragment();
         frag.AddArgument(GetRaTotalFormula());
@@ -90,7 +90,7 @@ public class BeSinkingPileReport : BePileReport
 
 
         //荷载计算
-        m_wordDoc.AddParagraph("荷载计算", ParagraphStyleTypes.Paragraph_1st);
+        m_wordDoc.AddParagraph("荷载计算", ParagraphStyleTypes.Heading1);
         m_wordDoc.AddParagraph("设计荷载：");
         math = GetRFormula();
         m_wordDoc.AddMath(math);
@@ -127,7 +127,7 @@ public class BeSinkingPileReport : BePileReport
 
 
 
-        m_wordDoc.AddParagraph("计算结果", ParagraphStyleTypes.Paragraph_1st);
+        m_wordDoc.AddParagraph("计算结果", ParagraphStyleTypes.Heading1);
 
         double tra = double.Parse(m_reader.m_Ra);
         double tr = double.Parse(m_reader.m_R);
@@ -235,7 +235,7 @@ public class BeSinkingPileReport : BePileReport
     private void AddAnalysisFormula()
     {
         //添加计算公式章节的标题
-        m_wordDoc.AddParagraph("计算公式", ParagraphStyleTypes.Paragraph_1st);
+        m_wordDoc.AddParagraph("计算公式", ParagraphStyleTypes.Heading1);
         BeParagraph p;
 
         //添加正文里面的文字段
@@ -333,17 +333,17 @@ public class BeSinkingPileReport : BePileReport
     private void AddBasicInfo()
     {
         //添加计算依据
-        m_wordDoc.AddParagraph("计算依据", ParagraphStyleTypes.Paragraph_1st);
+        m_wordDoc.AddParagraph("计算依据", ParagraphStyleTypes.Heading1);
 
         //添加规范
         m_wordDoc.AddParagraph("（1）《公路桥涵地基与基础设计规范》JTG D63-2007（后简称《规范》）");
         m_wordDoc.AddParagraph("（2）工程地质资料");
 
-        m_wordDoc.AddParagraph("基本资料", ParagraphStyleTypes.Paragraph_1st);
+        m_wordDoc.AddParagraph("基本资料", ParagraphStyleTypes.Heading1);
         //添加桩类型
         String pileTypeStr = string.Format("本桩基为{0}。", m_reader.m_pileType);
-        m_wordDoc.AddParagraph(pileTypeStr, ParagraphStyleTypes.Paragraph_2nd);
-        m_wordDoc.AddParagraph("桩基基本参数", ParagraphStyleTypes.Paragraph_2nd);
+        m_wordDoc.AddParagraph(pileTypeStr, ParagraphStyleTypes.Heading2);
+        m_wordDoc.AddParagraph("桩基基本参数", ParagraphStyleTypes.Heading2);
         //添加桩基基本参数列表
         AddBasicInfo("（1）桩顶作用力：", "N=", m_reader.m_N, BeMUnit.Ins.kN);
         AddBasicInfo("（2）桩基直径：", "d=", m_reader.m_diameter, BeMUnit.Ins.m);
@@ -354,9 +354,9 @@ public class BeSinkingPileReport : BePileReport
 
 
 
-        m_wordDoc.AddParagraph("土层参数", ParagraphStyleTypes.Paragraph_2nd);
+        m_wordDoc.AddParagraph("土层参数", ParagraphStyleTypes.Heading2);
         m_wordDoc.AddParagraph("所采用的钻孔资料为："+m_reader.m_zkName);
-        m_wordDoc.AddParagraph("表1. 桩位处土层参数", ParagraphStyleTypes.Paragraph_0th, DocumentFormat.OpenXml.Wordprocessing.JustificationValues.Center);
+        m_wordDoc.AddParagraph("表1. 桩位处土层参数", ParagraphStyleTypes.Caption, DocumentFormat.OpenXml.Wordprocessing.JustificationValues.Center);
 
 
         BeTable table = new BeTable();

@@ -2,6 +2,8 @@ using DocumentFormat.OpenXml.Math;
 using DocumentFormat.OpenXml.Wordprocessing;
 using System.Collections.Generic;
 using WordReport;
+using JustificationValues = DocumentFormat.OpenXml.Wordprocessing.JustificationValues;
+using HorizontalAlignmentValues = DocumentFormat.OpenXml.Wordprocessing.HorizontalAlignmentValues;
 
 namespace BeReport
 {
@@ -130,9 +132,9 @@ namespace BeReport
             string notSign;
             BeColor scolor;
             if (dRa >= dR)
-            { compareSign = "≥"; notSign = ""; scolor = BeColor.black; }
+            { compareSign = "≥"; notSign = ""; scolor = BeColor.Black; }
             else
-            { compareSign = "＜"; notSign = "不"; scolor = BeColor.red; }
+            { compareSign = "＜"; notSign = "不"; scolor = BeColor.Red; }
 
             m_wordDoc.AddParagraph("因为");
             f = new BeMFragment();
@@ -433,11 +435,11 @@ namespace BeReport
             ta.HorAlignment = HorizontalAlignmentValues.Center;
             ta.RowCount = m_reader.m_soilLayers.Count + 1;
             List<BeTableCell> Celllist = new List<BeTableCell>();
-            BeTableCell cell = new BeTableCell("土层", BeColor.black);
+            BeTableCell cell = new BeTableCell("土层", BeColor.Black);
             Celllist.Add(cell);
-            cell = new BeTableCell("厚度(m)", BeColor.black);
+            cell = new BeTableCell("厚度(m)", BeColor.Black);
             Celllist.Add(cell);
-            cell = new BeTableCell("土层类别", BeColor.black);
+            cell = new BeTableCell("土层类别", BeColor.Black);
             Celllist.Add(cell);
             BeParagraph pWeight = new BeParagraph();
             pWeight.AddContent("土重度");
@@ -445,11 +447,11 @@ namespace BeReport
             cell = new BeTableCell();
             cell.Content = pWeight;
             Celllist.Add(cell);
-            cell = new BeTableCell("单轴抗压强度标准值(kPa)", BeColor.black);
+            cell = new BeTableCell("单轴抗压强度标准值(kPa)", BeColor.Black);
             Celllist.Add(cell);
-            cell = new BeTableCell("摩阻力标准值(kPa)", BeColor.black);
+            cell = new BeTableCell("摩阻力标准值(kPa)", BeColor.Black);
             Celllist.Add(cell);
-            cell = new BeTableCell("透水性", BeColor.black);
+            cell = new BeTableCell("透水性", BeColor.Black);
             Celllist.Add(cell);
 
             List<SoilLayer> soilLayers = m_reader.m_soilLayers;
@@ -458,25 +460,25 @@ namespace BeReport
             foreach (SoilLayer a in soilLayers)
             {
 
-                cell = new BeTableCell(i.ToString(), BeColor.black);
+                cell = new BeTableCell(i.ToString(), BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.thickness, BeColor.black);
+                cell = new BeTableCell(a.thickness, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.name, BeColor.black);
+                cell = new BeTableCell(a.name, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.weight, BeColor.black);
+                cell = new BeTableCell(a.weight, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.frk, BeColor.black);
+                cell = new BeTableCell(a.frk, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.qik, BeColor.black);
+                cell = new BeTableCell(a.qik, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.water, BeColor.black);
+                cell = new BeTableCell(a.water, BeColor.Black);
                 Celllist.Add(cell);
 
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using WordReport;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Math;
+using JustificationValues = DocumentFormat.OpenXml.Wordprocessing.JustificationValues;
+using HorizontalAlignmentValues = DocumentFormat.OpenXml.Wordprocessing.HorizontalAlignmentValues;
 
 namespace BeReport
 {
@@ -42,13 +44,13 @@ namespace BeReport
             //编制人
             BeParagraph para = new BeParagraph();
             para.HorAligment = JustificationValues.Center;
-            para.AddContent("编制人：桥梁大师", 12, BeColor.DardBlue, true, false, UnderlineValues.None);
+            para.AddContent("编制人：桥梁大师", 12, BeColor.DarkBlue, true, false, UnderlineValues.None);
             m_wordDoc.AddParagraph(para);
             m_wordDoc.AddParagraph("", ParagraphStyleTypes.Title);
             //审核人
             para = new BeParagraph();
             para.HorAligment = JustificationValues.Center;
-            para.AddContent("审核人：桥梁大师", 12, BeColor.DardBlue, true, false, UnderlineValues.None);
+            para.AddContent("审核人：桥梁大师", 12, BeColor.DarkBlue, true, false, UnderlineValues.None);
             m_wordDoc.AddParagraph(para);
 
             //添加空行
@@ -62,7 +64,7 @@ namespace BeReport
             para.HorAligment = JustificationValues.Center;
             DateTime now = DateTime.Now;
             string sDate = string.Format("编制日期：{0}", now.ToShortDateString());
-            para.AddContent(sDate, 11, BeColor.DardBlue, true, false, UnderlineValues.None);
+            para.AddContent(sDate, 11, BeColor.DarkBlue, true, false, UnderlineValues.None);
             m_wordDoc.AddParagraph(para);
 
             m_wordDoc.AddBreakPage();
@@ -77,7 +79,7 @@ namespace BeReport
             m_wordDoc.AddParagraph("《公路桥涵地基与基础设计规范》（JTG D63-2007）");
 
             //原始数据
-            m_wordDoc.AddParagraph("表1--原始数据表", ParagraphStyleTypes.Table, JustificationValues.Center);
+            m_wordDoc.AddParagraph("表1--原始数据表", ParagraphStyleTypes.Caption, JustificationValues.Center);
             this.AddOriginalTable();
 
             m_wordDoc.AddParagraph("Heading 1 tt", ParagraphStyleTypes.Heading1);
@@ -90,7 +92,7 @@ namespace BeReport
             BeParagraph para2 = new BeParagraph();
             BeText text = new BeText("Automatic", 0, BeColor.Automatic, false, false, UnderlineValues.None);
             para2.AddContent(text);
-            text = new BeText(", DardRed", 0, BeColor.DardRed, false, false, UnderlineValues.None);
+            text = new BeText(", DardRed", 0, BeColor.DarkRed, false, false, UnderlineValues.None);
             para2.AddContent(text);
             text = new BeText(", Red", 0, BeColor.Red, false, false, UnderlineValues.None);
             para2.AddContent(text);
@@ -106,7 +108,7 @@ namespace BeReport
             para2.AddContent(text);
             text = new BeText(", Blue", 0, BeColor.Blue, false, false, UnderlineValues.None);
             para2.AddContent(text);
-            text = new BeText(", DardBlue", 0, BeColor.DardBlue, false, false, UnderlineValues.None);
+            text = new BeText(", DardBlue", 0, BeColor.DarkBlue, false, false, UnderlineValues.None);
             para2.AddContent(text);
             text = new BeText(", Purple", 0, BeColor.Purple, false, false, UnderlineValues.None);
             para2.AddContent(text);
@@ -134,7 +136,7 @@ namespace BeReport
 
             m_wordDoc.Save();
             m_wordDoc.Close();
-            System.Diagnostics.Process.Start(m_wordDoc.FileName);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(m_wordDoc.FileName) { UseShellExecute = true });
 
         }
 
@@ -310,7 +312,7 @@ namespace BeReport
             cell = new BeTableCell("C6");
             list.Add(cell);
 
-            cell = new BeTableCell("Merge4", BeColor.DardBlue);
+            cell = new BeTableCell("Merge4", BeColor.DarkBlue);
             cell.VerticalSpan = 3;
             cell.TextDirection = TextDirectionValues.TopToBottomRightToLeftRotated;
             list.Add(cell);

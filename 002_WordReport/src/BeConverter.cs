@@ -56,6 +56,9 @@ namespace WordReport
                 case BeColor.Purple:
                     status = "7030A0";
                     break;
+                case BeColor.Black:
+                    status = "000000";
+                    break;
                 default:
                     break;
             }
@@ -85,7 +88,7 @@ namespace WordReport
             // Unlike the width, the height also subtracts the header and footer distances. Top and
             // Bottom are signed in Open XML, so the sum is formed as int and is cast back to uint
             // at the end.
-            height = (uint)((int)pageSize.Height - (int)pageMargin.Top - (int)pageMargin.Bottom - (int)(uint)pageMargin.Header - (int)(uint)pageMargin.Footer);
+            height = (uint)((int)(uint)pageSize.Height - (int)pageMargin.Top - (int)pageMargin.Bottom - (int)(uint)pageMargin.Header - (int)(uint)pageMargin.Footer);
         }
 
         /// <summary>

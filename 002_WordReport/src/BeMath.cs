@@ -9,6 +9,7 @@ using System.Text;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Math;
 using DocumentFormat.OpenXml;
+using OfficeMath = DocumentFormat.OpenXml.Math.OfficeMath;
 
 namespace WordReport
 {

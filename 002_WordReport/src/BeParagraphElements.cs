@@ -15,6 +15,7 @@ namespace WordReport
 
     public enum ParagraphStyleTypes
     {
+        _,
         Normal,
         Heading1,
         Heading2,
@@ -26,7 +27,8 @@ namespace WordReport
         Heading8,
         Heading9,
         TableNormal,
-        Title
+        Title,
+        Caption
     }
 
     public enum BeColor
@@ -45,5 +47,6 @@ namespace WordReport
         Blue = 8,
         DarkBlue = 9,
         Purple = 10,
+        Black = 11,
     }
 }

@@ -79,6 +79,14 @@ namespace WordReport
         }
 
         /// <summary>
+        /// The text item is added to the cell's default paragraph with the automatic color.
+        /// </summary>
+        public BeTableCell(string text)
+            : this(text, BeColor.Automatic)
+        {
+        }
+
+        /// <summary>
         /// The text item is added to the cell's default paragraph with the given color.
         /// </summary>
         public BeTableCell(string text, BeColor color)
