@@ -155,8 +155,8 @@ namespace WordReport
                     {
                         cell = vSpans[c];
                         // The continuation copies the spans and width so it lines up with the cell
-                        // above; if its created properties lack a VerticalMerge child, the next
-                        // lines throw.
+                        // above; its created properties carry the Restart mark of a spanned cell,
+                        // which the next lines turn into Continue.
                         BeTableCell vSpanCont = new BeTableCell()
                         {
                             HorizontalSpan = cell.HorizontalSpan,

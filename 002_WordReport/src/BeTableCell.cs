@@ -112,12 +112,12 @@ namespace WordReport
             textDirection.Val = m_textDirection;
             cellProperty.Append(textDirection);
 
-            // Any vertical span above 1 writes only a Continue merge mark, which joins this cell
-            // to the one above; the number itself is not written.
+            // Any vertical span above 1 writes a Restart merge mark, which starts a merged region
+            // that the continuation cells below join; the number itself is not written.
             if (m_verticalSpan > 1)
             {
                 VerticalMerge verticalMerge = new VerticalMerge();
-                verticalMerge.Val = MergedCellValues.Continue;
+                verticalMerge.Val = MergedCellValues.Restart;
                 cellProperty.Append(verticalMerge);
             }
 
