@@ -496,7 +496,7 @@ namespace BeReport
                 cells.Add(temp);
                 temp = new BeTableCell(soilLayer.k2, BeColor.Black);
                 cells.Add(temp);
-                temp = new BeTableCell(soilLayer.qrk, BeColor.Black);
+                temp = new BeTableCell(soilLayer.qrMax, BeColor.Black);
                 cells.Add(temp);
                 n++;
             }
