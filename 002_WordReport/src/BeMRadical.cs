@@ -55,14 +55,15 @@ namespace WordReport
             runPro.Append (runFonts);
             control.Append(runPro);
             property.Append(control);
-            // With a degree (for example 3 for a cube root), the degree elements go into a Degree
-            // element on the radical. Without one, HideDegree set to On tells the renderer to draw
-            // the root sign with no index.
+            radical.Append(property);
+            // With a degree (for example 3 for a cube root), the degree elements go into the Degree
+            // element of the radical. Without one, the Degree stays empty and HideDegree set to On
+            // tells the renderer to draw the root sign with no index.
+            Degree degree = new Degree();
+            radical.Append(degree);
             if (m_degree != null)
             {
-                Degree degree = new Degree();
                 degree.Append(m_degree.Create());
-                radical.Append(degree);
             }
             else
             {
@@ -70,7 +71,6 @@ namespace WordReport
                 hideDegree.Val = DocumentFormat.OpenXml.Math.BooleanValues.On;
                 property.Append(hideDegree);
             }
-            radical.Append(property);
             Base iBase = new Base();
             iBase.Append(m_base.Create());
             radical.Append(iBase);

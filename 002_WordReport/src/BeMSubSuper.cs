@@ -92,10 +92,12 @@ namespace WordReport
                 PreSubSuperProperties props = new PreSubSuperProperties();
                 props.Append(control);
 
+                // A pre-sub-superscript takes its scripts before the base, the child order the
+                // Office Math schema defines for it.
                 preSubsuper.Append(props);
-                preSubsuper.Append(iBase);
                 preSubsuper.Append(sub);
                 preSubsuper.Append(sup);
+                preSubsuper.Append(iBase);
 
                 o[0] = preSubsuper;
             }
