@@ -112,7 +112,7 @@ public class BeSinkingPileReport : BePileReport
         frag = new BeMFragment();
         frag.AddArgument(new BeMSub(new BeMNormal("G"),new BeMNormal("b")));
         frag.AddArgument(new BeMNormal("=" + m_reader.m_Gb + " "));
-        frag.AddArgument(BeMUnit.Ins.kN);
+        frag.AddArgument(BeMUnit.Ins.kNPerm3);
         math = new BeMath(frag);
         p.AddContent(math);
         m_wordDoc.AddParagraph(p);

@@ -113,7 +113,7 @@ namespace BeReport
             f = new BeMFragment();
             f.AddArgument(new BeMSub(new BeMNormal("G"), new BeMNormal("b")));
             f.AddArgument(new BeMNormal("=" + m_reader.m_Gb + " "));
-            f.AddArgument(BeMUnit.Ins.kN);
+            f.AddArgument(BeMUnit.Ins.kNPerm3);
             m = new BeMath(f);
             pa.AddContent(m);
             m_wordDoc.AddParagraph(pa);

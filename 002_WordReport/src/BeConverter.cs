@@ -23,9 +23,12 @@ namespace WordReport
         {
             string status = "";
             // Each named colour maps to a fixed six-digit hex string with no leading '#', which is
-            // the form that a colour val attribute takes.
+            // the form that a colour val attribute takes; Automatic maps to the attribute's auto.
             switch (color)
             {
+                case BeColor.Automatic:
+                    status = "auto";
+                    break;
                 case BeColor.DarkRed:
                     status = "C00000";
                     break;

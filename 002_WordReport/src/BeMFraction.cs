@@ -59,12 +59,12 @@ namespace WordReport
             ctrlPr.Append(rProps);
             fracProps.Append(ctrlPr);
             // Bar is the format's default type, so the type element is written only for other
-            // values.
+            // values, before the control properties as the schema orders them.
             if (m_type != FractionTypeValues.Bar)
             {
                 FractionType fracType = new FractionType();
                 fracType.Val = m_type;
-                fracProps.Append(fracType);
+                fracProps.PrependChild(fracType);
             }
             Numerator num = new Numerator();
             // Both parts are read without null checks. The parameterless constructor leaves them

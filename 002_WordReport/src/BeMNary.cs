@@ -1,7 +1,7 @@
 /*
  * Builds an n-ary math object, such as a sum or an integral, from three IMathArgument parts: a
  * base, a lower limit and an upper limit. Create first assembles the properties: the optional
- * operator character, the limit placement, the control font and any hide flags. It then appends
+ * operator character, the limit placement, any hide flags and the control font. It then appends
  * sub, super and base in that order, calling each part's Create recursively. A missing limit is
  * hidden rather than left out. Base must be set before Create is called.
  */
@@ -86,12 +86,12 @@ namespace WordReport
             SubArgument sub = new SubArgument();
             // A null Sub still yields an empty SubArgument, which is appended below, because the
             // object always keeps its sub, super and base slots. The hide flag marks that empty
-            // slot as hidden.
+            // slot as hidden; the flags go before the control properties, which come last.
             if (m_sub == null)
             {
                 HideSubArgument subHide = new HideSubArgument();
                 subHide.Val = DocumentFormat.OpenXml.Math.BooleanValues.On;
-                naryProps.Append(subHide);
+                naryProps.InsertBefore(subHide, ctrlPr);
             }
             else
             {
@@ -103,7 +103,7 @@ namespace WordReport
             {
                 HideSuperArgument superHide = new HideSuperArgument();
                 superHide.Val = DocumentFormat.OpenXml.Math.BooleanValues.On;
-                naryProps.Append(superHide);
+                naryProps.InsertBefore(superHide, ctrlPr);
             }
             else
             {

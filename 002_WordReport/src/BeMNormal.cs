@@ -44,13 +44,16 @@ namespace WordReport
                 runProps.Append(theStyle);
             }
             // The font is cloned because an Open XML element can belong to only one parent, so
-            // each run needs its own copy of the shared MathFont.
+            // each run needs its own copy of the shared MathFont. It goes into word-processing run
+            // properties after the math ones, as the schema allows no font in the math ones.
             RunFonts runFont =  (RunFonts)BeMath.MathFont.Clone();
-            runProps.Append(runFont);
+            DocumentFormat.OpenXml.Wordprocessing.RunProperties wordProps = new DocumentFormat.OpenXml.Wordprocessing.RunProperties();
+            wordProps.Append(runFont);
 
             Text text = new Text();
             text.Text = m_text;
             theRun.Append(runProps);
+            theRun.Append(wordProps);
             theRun.Append(text);
             return new Run[] { theRun};
         }

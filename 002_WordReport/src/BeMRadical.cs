@@ -57,8 +57,9 @@ namespace WordReport
             property.Append(control);
             radical.Append(property);
             // With a degree (for example 3 for a cube root), the degree elements go into the Degree
-            // element of the radical. Without one, the Degree stays empty and HideDegree set to On
-            // tells the renderer to draw the root sign with no index.
+            // element of the radical. Without one, the Degree stays empty and HideDegree set to On,
+            // placed before the control properties, tells the renderer to draw the root sign with
+            // no index.
             Degree degree = new Degree();
             radical.Append(degree);
             if (m_degree != null)
@@ -69,7 +70,7 @@ namespace WordReport
             {
                 HideDegree hideDegree = new HideDegree();
                 hideDegree.Val = DocumentFormat.OpenXml.Math.BooleanValues.On;
-                property.Append(hideDegree);
+                property.PrependChild(hideDegree);
             }
             Base iBase = new Base();
             iBase.Append(m_base.Create());

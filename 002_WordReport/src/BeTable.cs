@@ -1,7 +1,7 @@
 /*
  * Turns a list of cell objects into an Open XML table whose column widths are given in percent.
  * Setting ColumnWidths converts each percent into m_actualWidths, and Create writes one grid
- * column per entry, then the table properties, then RowCount rows. Cells are taken from Cells in
+ * column per entry, the table properties ahead of that grid, then RowCount rows. Cells are taken from Cells in
  * order, row by row and left to right. Positions covered by a vertical span get generated
  * continuation cells instead, so Cells must leave them out. ColumnWidths must be set before
  * Create.
@@ -110,17 +110,19 @@ namespace WordReport
             tableProperties.Append(
                 new TableWidth() { Width = tableWidth.ToString(), Type = TableWidthUnitValues.Pct });
             tableProperties.Append(
-                new TableLook() { Val = "04A0" });
-            tableProperties.Append(
                 new TableLayout() { Type = TableLayoutValues.Fixed });
+            tableProperties.Append(
+                new TableLook() { Val = "04A0" });
             // Left writes nothing and keeps the default placement; any other value is written as
-            // the X alignment of a table position element.
+            // the X alignment of a table position element, which follows the style.
             if (m_horAlignment != HorizontalAlignmentValues.Left)
             {
-                tableProperties.Append(
-                    new TablePositionProperties() { TablePositionXAlignment = m_horAlignment });
+                tableProperties.InsertAfter(
+                    new TablePositionProperties() { TablePositionXAlignment = m_horAlignment },
+                    tableProperties.GetFirstChild<TableStyle>());
             }
-            table.Append(tableProperties);
+            // The properties precede the grid in a table.
+            table.PrependChild(tableProperties);
 
             int colCount = m_actualWidths.Length;
             int cellCounter = 0;

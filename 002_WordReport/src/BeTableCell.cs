@@ -113,12 +113,13 @@ namespace WordReport
             cellProperty.Append(textDirection);
 
             // Any vertical span above 1 writes a Restart merge mark, which starts a merged region
-            // that the continuation cells below join; the number itself is not written.
+            // that the continuation cells below join; the number itself is not written. Like the
+            // grid span, it goes right after the width, where the schema places both.
             if (m_verticalSpan > 1)
             {
                 VerticalMerge verticalMerge = new VerticalMerge();
                 verticalMerge.Val = MergedCellValues.Restart;
-                cellProperty.Append(verticalMerge);
+                cellProperty.InsertAfter(verticalMerge, cellWidth);
             }
 
             // For example, a span of 3 makes the cell cover three grid columns.
@@ -126,7 +127,7 @@ namespace WordReport
             {
                 GridSpan gridSpan = new GridSpan();
                 gridSpan.Val = m_horizontalSpan;
-                cellProperty.Append(gridSpan);
+                cellProperty.InsertAfter(gridSpan, cellWidth);
             }
 
             // Always written, like the text direction.
@@ -136,18 +137,18 @@ namespace WordReport
 
             Paragraph p = m_content.Create();
             // This element is always present, because BeParagraph.Create appends one before any
-            // content. Spacing and indent land after any style and justification in it.
+            // content. Spacing and indent land after any style and before any justification in it.
             ParagraphProperties property = p.GetFirstChild<ParagraphProperties>();
             SpacingBetweenLines spacing = new SpacingBetweenLines();
             // Values are in twentieths of a point, so 60 gives 3 pt above and below the cell text.
             spacing.Before = "60";
             spacing.After = "60";
-            property.Append(spacing);
+            property.InsertAfter(spacing, property.ParagraphStyleId);
             Indentation indent = new Indentation();
             // Overrides any first-line indent from the paragraph style, so cell text starts at the
             // cell edge.
             indent.FirstLine = "0"; //back to 0 position
-            property.Append(indent);
+            property.InsertAfter(indent, spacing);
 
             // Properties come before the paragraph, the child order a table cell requires.
             cell.Append(cellProperty);

@@ -1,7 +1,7 @@
 /*
  * Turns a piece of report text and its formatting into one Word run. Create builds the run
- * properties in a fixed sequence: an East Asian font hint, the colour, an optional size, then
- * bold, italic and underline. It adds the text element last. The colour is always written. A size
+ * properties in a fixed sequence: an East Asian font hint, bold, italic, the colour, an optional
+ * size, then underline. It adds the text element last. The colour is always written. A size
  * of zero, false flags and an underline of None are omitted, so the run inherits those from the
  * paragraph or style.
  */
@@ -116,15 +116,16 @@ namespace WordReport
                 rPr.Append(fz);
                 rPr.Append(fzc);
             }
+            // Bold and italic go before the colour, the order the schema gives run properties.
             if (m_isBold)
             {
                 Bold bold = new Bold();
-                rPr.Append(bold);
+                rPr.InsertBefore(bold, col);
             }
             if (m_isItalic)
             {
                 Italic italic = new Italic();
-                rPr.Append(italic);
+                rPr.InsertBefore(italic, col);
             }
             if (m_underLine != UnderlineValues.None)
             {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using BeReport;
 using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Validation;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 using PreSubSuper = DocumentFormat.OpenXml.Math.PreSubSuper;
@@ -53,6 +54,8 @@ namespace BeReport.Tests
         {
             using (WordprocessingDocument doc = WordprocessingDocument.Open(docx, false))
             {
+                // Every report keeps to the schema's element order and values.
+                Assert.Empty(new OpenXmlValidator().Validate(doc).Select(e => e.Path.XPath + ": " + e.Description));
                 MainDocumentPart part = doc.MainDocumentPart;
                 styleIds.AddRange(part.StyleDefinitionsPart.Styles.Elements<Style>().Select(s => s.StyleId.Value));
                 return (Body)part.Document.Body.CloneNode(true);
@@ -190,6 +193,7 @@ namespace BeReport.Tests
             Assert.Equal("Heading2", StyleOf(body, "本桩基为沉桩。"));
             Assert.Equal("Caption", StyleOf(body, "表1. 桩位处土层参数"));
             Assert.Contains("（4）桩侧摩阻力影响系数：αi=0.9 ", texts);
+            Assert.Contains("钢筋混凝土重度  Gb=26 kNm3", texts);
             Assert.Contains("Ra=1065.91 kN", texts);
             Assert.Contains("桩基承载力满足要求", texts);
 
@@ -207,6 +211,7 @@ namespace BeReport.Tests
             List<string> texts = Texts(body);
             Assert.Contains("示例大桥3号墩嵌岩桩桩长计算书", texts);
             Assert.Contains("本桩基为嵌岩桩。", texts);
+            Assert.Contains("钢筋混凝土重度  Gb=26 kNm3", texts);
             Assert.Equal("Caption", StyleOf(body, "表1. 桩位处土层参数"));
             Assert.Contains("Ra=16672.44 kN", texts);
             Assert.Contains("桩基承载力满足要求", texts);
