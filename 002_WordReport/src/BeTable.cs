@@ -1,10 +1,10 @@
 /*
  * Turns a list of cell objects into an Open XML table whose column widths are given in percent.
  * Setting ColumnWidths converts each percent into m_actualWidths, and Create writes one grid
- * column per entry, the table properties ahead of that grid, then RowCount rows. Cells are taken from Cells in
- * order, row by row and left to right. Positions covered by a vertical span get generated
- * continuation cells instead, so Cells must leave them out. ColumnWidths must be set before
- * Create.
+ * column per entry, the table properties ahead of that grid, then RowCount rows. Cells are taken
+ * from Cells in order, row by row and left to right. Positions covered by a vertical span get
+ * generated continuation cells instead, so Cells must leave them out. ColumnWidths must be set
+ * before Create.
  */
 using System;
 using System.Collections.Generic;
