@@ -19,53 +19,53 @@ namespace WordReport
         /// </summary>
         /// <param name="color"></param>
         /// <returns></returns>
-        public static string ClolorToString(BeColor color)
+        public static string ColorToString(BeColor color)
         {
-            string status = "";
+            string hexValue = "";
             // Each named colour maps to a fixed six-digit hex string with no leading '#', which is
             // the form that a colour val attribute takes; Automatic maps to the attribute's auto.
             switch (color)
             {
                 case BeColor.Automatic:
-                    status = "auto";
+                    hexValue = "auto";
                     break;
                 case BeColor.DarkRed:
-                    status = "C00000";
+                    hexValue = "C00000";
                     break;
                 case BeColor.Red:
-                    status = "FF0000";
+                    hexValue = "FF0000";
                     break;
                 case BeColor.Orange:
-                    status = "FFC000";
+                    hexValue = "FFC000";
                     break;
                 case BeColor.Yellow:
-                    status = "FFFF00";
+                    hexValue = "FFFF00";
                     break;
                 case BeColor.LightGreen:
-                    status = "92D050";
+                    hexValue = "92D050";
                     break;
                 case BeColor.Green:
-                    status = "00B050";
+                    hexValue = "00B050";
                     break;
                 case BeColor.LightBlue:
-                    status = "00B0F0";
+                    hexValue = "00B0F0";
                     break;
                 case BeColor.Blue:
-                    status = "0070C0";
+                    hexValue = "0070C0";
                     break;
                 case BeColor.DarkBlue:
-                    status = "002060";
+                    hexValue = "002060";
                     break;
                 case BeColor.Purple:
-                    status = "7030A0";
+                    hexValue = "7030A0";
                     break;
                 case BeColor.Black:
-                    status = "000000";
+                    hexValue = "000000";
                     break;
                 default:
                     break;
             }
-            return status;
+            return hexValue;
         }
         /// <summary>
         /// 计算页面去除页边距后的内容宽度和高度
@@ -116,9 +116,7 @@ namespace WordReport
         {
             // Example: 50 percent of 8307 is 4153.5, which Math.Ceiling rounds up to 4154.
             percentValue *= totalValue;
-            double result = percentValue;
-
-            result = result / 100;
+            double result = percentValue / 100;
             result = Math.Ceiling(result);
             return (uint)result;
         }

@@ -95,15 +95,11 @@ namespace WordReport
             // Base must be set before Create; all the elements it returns go into this one base.
             bElement.Append(m_base.Create());
 
-            OpenXmlElement[] delimElements = new OpenXmlElement[1];
-
             Delimiter delimiterElement = new Delimiter();
             delimiterElement.Append(delimiterProperties);
             delimiterElement.Append(bElement);
 
-            delimElements[0] = delimiterElement;
-
-            return delimElements;
+            return new OpenXmlElement[] { delimiterElement };
         }
     }
 }

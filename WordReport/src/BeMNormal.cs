@@ -1,7 +1,7 @@
 /*
  * Produces one math run that holds a literal piece of text. It is the leaf from which fractions,
  * superscripts and n-ary expressions are built through IMathArgument.Create. The run always
- * carries a copy of the shared math font, and it gets a plain style only when Plan is set.
+ * carries a copy of the shared math font, and it gets a plain style only when Plain is set.
  */
 using System;
 using System.Linq;
@@ -14,11 +14,11 @@ namespace WordReport
     public class BeMNormal : IMathArgument
     {
         private string m_text;
-        private Boolean m_isPlan;
-        public Boolean Plan
+        private Boolean m_isPlain;
+        public Boolean Plain
         {
-            get { return m_isPlan; }
-            set { m_isPlan = value; }
+            get { return m_isPlain; }
+            set { m_isPlain = value; }
         }
         public string Text
         {
@@ -35,9 +35,9 @@ namespace WordReport
         {
             Run theRun = new Run();
             RunProperties runProps = new RunProperties();
-            // When Plan is false no style element is written, and the run keeps the default
+            // When Plain is false no style element is written, and the run keeps the default
             // styling of the math zone.
-            if (m_isPlan)
+            if (m_isPlain)
             {
                 Style theStyle = new Style();
                 theStyle.Val = StyleValues.Plain;

@@ -77,9 +77,7 @@ namespace WordReport
             radical.Append(iBase);
 
             // A single radical element, returned as an array like every other argument.
-            OpenXmlElement[] o = new OpenXmlElement[1];
-            o[0] = radical;
-            return o;
+            return new OpenXmlElement[] { radical };
         }
 
         #endregion

@@ -58,10 +58,10 @@ namespace WordReport
 
         public OpenXmlElement Create()
         {
-            OfficeMath mathPara = new OfficeMath();
-            mathPara.Append(m_fragment.Create());
+            OfficeMath officeMath = new OfficeMath();
+            officeMath.Append(m_fragment.Create());
 
-            return mathPara;
+            return officeMath;
         }
     }
 }

@@ -100,7 +100,7 @@ namespace WordReport
             Color col = new Color();
             // The colour is written even when no colour was chosen, and its value comes from
             // BeConverter's mapping.
-            col.Val = BeConverter.ClolorToString(m_color);
+            col.Val = BeConverter.ColorToString(m_color);
 
             rPr.Append(col);
             // Word stores sizes in half-points, so 12 becomes "24". The complex-script size gets
