@@ -69,7 +69,7 @@ namespace BeReport
             m_wordDoc.AddParagraph("桩侧阻力计算", ParagraphStyleTypes.Heading2);
             f = new BeMFragment();
             f.AddArgument(GetMiddleForceFormula());
-            f.AddArgument(new BeMNormal("=" + m_reader.m_tempi + " "));
+            f.AddArgument(new BeMNormal("=" + m_reader.m_middleForce + " "));
             f.AddArgument(BeMUnit.Ins.kN);
             m = new BeMath(f);
             m_wordDoc.AddMath(m);
@@ -78,7 +78,7 @@ namespace BeReport
             f = new BeMFragment();
             f.AddArgument(GetFrictionForceFormula());
 
-            f.AddArgument(new BeMNormal("=" + m_reader.m_tempk + " "));
+            f.AddArgument(new BeMNormal("=" + m_reader.m_frictionForce + " "));
             f.AddArgument(BeMUnit.Ins.kN);
             m = new BeMath(f);
             m_wordDoc.AddMath(m);
@@ -166,10 +166,10 @@ namespace BeReport
 
             m_wordDoc.AddParagraph("承载力富余度为");
             f = new BeMFragment();
-            BeMFragment a = new BeMFragment();
-            a.AddArgument(GetRaFormula());
-            a.AddArgument(new BeMNormal("-R"));
-            f.AddArgument(new BeMFraction(a, new BeMNormal("R")));
+            BeMFragment numerator = new BeMFragment();
+            numerator.AddArgument(GetRaFormula());
+            numerator.AddArgument(new BeMNormal("-R"));
+            f.AddArgument(new BeMFraction(numerator, new BeMNormal("R")));
             f.AddArgument(new BeMNormal("×100％=" + m_reader.m_RRatio + "％"));
             m = new BeMath(f);
             m_wordDoc.AddMath(m);
@@ -205,14 +205,14 @@ namespace BeReport
         {
             BeMFragment f = new BeMFragment();
             f.AddArgument(new BeMNormal("u"));
-            BeMFragment a = new BeMFragment();
-            a.AddArgument(new BeMSub(new BeMNormal("c"), new BeMNormal("2i")));
-            a.AddArgument(new BeMSub(new BeMNormal("h"), new BeMNormal("i")));
-            a.AddArgument(new BeMSub(new BeMNormal("f"), new BeMNormal("rki")));
-            BeMNary a2 = new BeMNary(a, new BeMNormal("i=1"), new BeMNormal("m"));
-            a2.AccentChar = "∑";
-            a2.LimitLocation = LimitLocationValues.UnderOver;
-            f.AddArgument(a2);
+            BeMFragment summand = new BeMFragment();
+            summand.AddArgument(new BeMSub(new BeMNormal("c"), new BeMNormal("2i")));
+            summand.AddArgument(new BeMSub(new BeMNormal("h"), new BeMNormal("i")));
+            summand.AddArgument(new BeMSub(new BeMNormal("f"), new BeMNormal("rki")));
+            BeMNary sum = new BeMNary(summand, new BeMNormal("i=1"), new BeMNormal("m"));
+            sum.AccentChar = "∑";
+            sum.LimitLocation = LimitLocationValues.UnderOver;
+            f.AddArgument(sum);
             return f;
         }
 
@@ -226,13 +226,13 @@ namespace BeReport
             f.AddArgument(new BeMSub(new BeMNormal("ζ"), new BeMNormal("s")));
             f.AddArgument(new BeMNormal("u"));
 
-            BeMFragment a = new BeMFragment();
-            a.AddArgument(new BeMSub(new BeMNormal("l"), new BeMNormal("i")));
-            a.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("ik")));
-            BeMNary a2 = new BeMNary(a, new BeMNormal("i=1"), new BeMNormal("n"));
-            a2.AccentChar = "∑";
-            a2.LimitLocation = LimitLocationValues.UnderOver;
-            f.AddArgument(a2);
+            BeMFragment summand = new BeMFragment();
+            summand.AddArgument(new BeMSub(new BeMNormal("l"), new BeMNormal("i")));
+            summand.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("ik")));
+            BeMNary sum = new BeMNary(summand, new BeMNormal("i=1"), new BeMNormal("n"));
+            sum.AccentChar = "∑";
+            sum.LimitLocation = LimitLocationValues.UnderOver;
+            f.AddArgument(sum);
             return f;
         }
 
@@ -407,15 +407,15 @@ namespace BeReport
         private void AddBasicInfo()
         {
 
-            //7-3. 插入基本信息
+            //插入基本信息
             m_wordDoc.AddParagraph("计算依据", ParagraphStyleTypes.Heading1);
             this.m_wordDoc.AddParagraph("（1）《公路桥涵地基与基础设计规范》JTG D63-2007（后简称《规范》）");
             this.m_wordDoc.AddParagraph("（2）工程地质资料");
 
             m_wordDoc.AddParagraph("基本资料", ParagraphStyleTypes.Heading1);
 
-            string t0 = string.Format("本桩基为{0}。", m_reader.m_pileType);
-            m_wordDoc.AddParagraph(t0, ParagraphStyleTypes.Heading2);
+            string pileTypeString = string.Format("本桩基为{0}。", m_reader.m_pileType);
+            m_wordDoc.AddParagraph(pileTypeString, ParagraphStyleTypes.Heading2);
 
             m_wordDoc.AddParagraph("桩基基本参数", ParagraphStyleTypes.Heading2);
             this.AddBasicInfo("（1）桩顶作用力：", "N=", m_reader.m_N, BeMUnit.Ins.kN);
@@ -423,7 +423,7 @@ namespace BeReport
             AddBasicInfo("（3）端阻发挥系数：", "c", "1", m_reader.m_c1, null);
             AddBasicInfo("（4）侧阻发挥系数：", "c", "2", m_reader.m_c2, null);
             AddBasicInfo("（5）桩顶下冲刷深度：", "h", "t", m_reader.m_ht, BeMUnit.Ins.m);
-            //7.10 地质信息
+            //地质信息
 
             m_wordDoc.AddParagraph("土层参数", ParagraphStyleTypes.Heading2);
             m_wordDoc.AddParagraph("所采用的钻孔资料为：" + m_reader.m_zkName);
@@ -457,28 +457,28 @@ namespace BeReport
             List<SoilLayer> soilLayers = m_reader.m_soilLayers;
 
             var i = 1;
-            foreach (SoilLayer a in soilLayers)
+            foreach (SoilLayer layer in soilLayers)
             {
 
                 cell = new BeTableCell(i.ToString(), BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.thickness, BeColor.Black);
+                cell = new BeTableCell(layer.thickness, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.name, BeColor.Black);
+                cell = new BeTableCell(layer.name, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.weight, BeColor.Black);
+                cell = new BeTableCell(layer.weight, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.frk, BeColor.Black);
+                cell = new BeTableCell(layer.frk, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.qik, BeColor.Black);
+                cell = new BeTableCell(layer.qik, BeColor.Black);
                 Celllist.Add(cell);
 
-                cell = new BeTableCell(a.water, BeColor.Black);
+                cell = new BeTableCell(layer.water, BeColor.Black);
                 Celllist.Add(cell);
 
 

@@ -14,8 +14,8 @@ namespace BeReport
         public string m_Ap = "1.39";
 
         public string m_Gb = "26";
-        public string m_tempi = "2761.9";
-        public string m_tempk = "1150";
+        public string m_middleForce = "2761.9";
+        public string m_frictionForce = "1150";
         public string m_Rs = "1150";
 
         public string m_Fa = "1597.68";
@@ -47,8 +47,8 @@ namespace BeReport
 
                 items = ReadLine(sr);
                 this.m_Gb = items[0];
-                this.m_tempi = items[1];
-                this.m_tempk = items[2];
+                this.m_middleForce = items[1];
+                this.m_frictionForce = items[2];
                 this.m_Rs = items[3];
 
                 items = ReadLine(sr);
