@@ -31,19 +31,19 @@ namespace BeReport
             m_wordDoc.Create();
 
             string dataFile = this.DataFileName;
-            StreamReader Er = new StreamReader(dataFile, Encoding.Default);
+            StreamReader reader = new StreamReader(dataFile, Encoding.Default);
             string tempStr = "";
             System.Collections.ArrayList arrayStr = new System.Collections.ArrayList();
             while (tempStr != null)
             {
-                tempStr = Er.ReadLine();
+                tempStr = reader.ReadLine();
                 if (tempStr != null && !tempStr.Equals(""))  //取消文末\n
                 {
                     arrayStr.Add(tempStr);
                 }
             }
 
-            Er.Close();
+            reader.Close();
 
             List<string> collectiveRow = new List<string>();
             bool isAddTable = false; //标志对表格的数据块开始标志

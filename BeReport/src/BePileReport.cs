@@ -92,8 +92,8 @@ namespace BeReport
             {
                 beFragment.AddArgument(unit);
             }
-            BeMath today = new BeMath(beFragment);
-            paragraph.AddContent(today);
+            BeMath math = new BeMath(beFragment);
+            paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
         }
         protected void AddBasicInfo(string head,string subBase,string subSub,string value,IMathArgument unit)
@@ -111,8 +111,8 @@ namespace BeReport
             {
                 beFragment.AddArgument(unit);
             }
-            BeMath today = new BeMath(beFragment);
-            paragraph.AddContent(today);
+            BeMath math = new BeMath(beFragment);
+            paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
         }
 
@@ -144,8 +144,7 @@ namespace BeReport
         
             BeMDelimiter tempBracket=new BeMDelimiter(items,"[","]");
             beFragment.AddArgument(tempBracket);
-            BeMath ra=new BeMath(beFragment);
-            return ra;
+            return new BeMath(beFragment);
         }
 
         public void Dispose()
