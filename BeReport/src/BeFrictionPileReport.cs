@@ -29,20 +29,20 @@ namespace BeReport
 
            BeParagraph paragraph = new BeParagraph();
             paragraph.AddContent("计算出的桩长");
-            BeMFragment mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("L=" + m_reader.m_L + " "));
-            mathFraction.AddArgument(BeMUnit.Ins.m);
-            BeMath math = new BeMath(mathFraction);
+            BeMFragment mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("L=" + m_reader.m_L + " "));
+            mathFragment.AddArgument(BeMUnit.Ins.m);
+            BeMath math = new BeMath(mathFragment);
             paragraph.AddContent(math);
             paragraph.AddContent("。");
             m_wordDoc.AddParagraph(paragraph);
 
             m_wordDoc.AddParagraph("桩侧摩阻力计算", ParagraphStyleTypes.Heading2);
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(GetFrictionForceFormula());
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_frictionForce + " "));
-            mathFraction.AddArgument(BeMUnit.Ins.kN);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(GetFrictionForceFormula());
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_frictionForce + " "));
+            mathFragment.AddArgument(BeMUnit.Ins.kN);
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
            
             m_wordDoc.AddParagraph("桩端阻力计算", ParagraphStyleTypes.Heading2);
@@ -61,64 +61,64 @@ namespace BeReport
             }
 
             m_wordDoc.AddParagraph("根据桩基基本参数和桩端处土层参数可知：");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("m"), new BeMNormal("0")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_m0));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("m"), new BeMNormal("0")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_m0));
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("["));
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("f"), new BeMNormal("a0")));
-            mathFraction.AddArgument(new BeMNormal("]=" + soilLayer.fa0 + "  "));
-            mathFraction.AddArgument(BeMUnit.Ins.kPa);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("["));
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("f"), new BeMNormal("a0")));
+            mathFragment.AddArgument(new BeMNormal("]=" + soilLayer.fa0 + "  "));
+            mathFragment.AddArgument(BeMUnit.Ins.kPa);
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("k"), new BeMNormal("2")));
-            mathFraction.AddArgument(new BeMNormal("=" + soilLayer.k2));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("k"), new BeMNormal("2")));
+            mathFragment.AddArgument(new BeMNormal("=" + soilLayer.k2));
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
             paragraph = new BeParagraph();
             paragraph.AddContent("桩基计算埋置深度：");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("h=L-"));
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("h"), new BeMNormal("t")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_LActual + "  "));
-            mathFraction.AddArgument(BeMUnit.Ins.m);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("h=L-"));
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("h"), new BeMNormal("t")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_LActual + "  "));
+            mathFragment.AddArgument(BeMUnit.Ins.m);
+            math = new BeMath(mathFragment);
             paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
 
             paragraph = new BeParagraph();
             paragraph.AddContent("桩端处土层" + soilLayer.water + "且：");
-            mathFraction = new BeMFragment();
+            mathFragment = new BeMFragment();
             BeMFraction bemFraction = new BeMFraction(new BeMNormal("h"), new BeMNormal("D"));
             bemFraction.Type = DocumentFormat.OpenXml.Math.FractionTypeValues.Linear;
-            mathFraction.AddArgument(bemFraction);
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_lDividD));
-            math = new BeMath(mathFraction);
+            mathFragment.AddArgument(bemFraction);
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_lDividD));
+            math = new BeMath(mathFragment);
             paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
 
             paragraph = new BeParagraph();
             paragraph.AddContent("根据《规范》表5.3.3-2：");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("λ"));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_lamida));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("λ"));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_lamida));
+            math = new BeMath(mathFragment);
             paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
 
             paragraph = new BeParagraph();
             paragraph.AddContent("土的加权平均重度：");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("γ"), new BeMNormal("2")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_gama2));
-            mathFraction.AddArgument(BeMUnit.Ins.kNPerm3);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("γ"), new BeMNormal("2")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_gama2));
+            mathFragment.AddArgument(BeMUnit.Ins.kNPerm3);
+            math = new BeMath(mathFragment);
             paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
 
@@ -135,45 +135,45 @@ namespace BeReport
             }
 
             m_wordDoc.AddParagraph("故");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(GetQrFormula());
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(GetQrFormula());
             string qrTempString = "=" + m_reader.m_qrTemp;
             qrTempString += "  ";
-            mathFraction.AddArgument(new BeMNormal(qrTempString));
-            mathFraction.AddArgument(BeMUnit.Ins.kPa);
+            mathFragment.AddArgument(new BeMNormal(qrTempString));
+            mathFragment.AddArgument(BeMUnit.Ins.kPa);
             string qrMaxString = comparePrefix + m_reader.m_qrMax;
             qrMaxString += "  ";
-            mathFraction.AddArgument(new BeMNormal(qrMaxString));
-            mathFraction.AddArgument(BeMUnit.Ins.kPa);
-            mathFraction.AddArgument(new BeMNormal("(限值)"));
-            math = new BeMath(mathFraction);
+            mathFragment.AddArgument(new BeMNormal(qrMaxString));
+            mathFragment.AddArgument(BeMUnit.Ins.kPa);
+            mathFragment.AddArgument(new BeMNormal("(限值)"));
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
             m_wordDoc.AddParagraph("所以");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("r")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_qr + "  "));
-            mathFraction.AddArgument(BeMUnit.Ins.kPa);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("r")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_qr + "  "));
+            mathFragment.AddArgument(BeMUnit.Ins.kPa);
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
             paragraph = new BeParagraph();
             paragraph.AddContent("则桩端阻力：");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("A"), new BeMNormal("p")));
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("r")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_ApQr + " "));
-            mathFraction.AddArgument(BeMUnit.Ins.kN);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("A"), new BeMNormal("p")));
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("r")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_ApQr + " "));
+            mathFragment.AddArgument(BeMUnit.Ins.kN);
+            math = new BeMath(mathFragment);
             paragraph.AddContent(math);
             m_wordDoc.AddParagraph(paragraph);
 
             m_wordDoc.AddParagraph("桩基承载力容许值计算", ParagraphStyleTypes.Heading2);
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(GetRaTotalFormula());
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_Ra + " "));
-            mathFraction.AddArgument(BeMUnit.Ins.kN);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(GetRaTotalFormula());
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_Ra + " "));
+            mathFragment.AddArgument(BeMUnit.Ins.kN);
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
             
             m_wordDoc.AddParagraph("荷载计算", ParagraphStyleTypes.Heading1);
@@ -203,23 +203,23 @@ namespace BeReport
 
             m_wordDoc.AddParagraph("因为");
             
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(GetRaFormula());
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_Ra + " "));
-            mathFraction.AddArgument(BeMUnit.Ins.kN);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(GetRaFormula());
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_Ra + " "));
+            mathFragment.AddArgument(BeMUnit.Ins.kN);
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("R=" + m_reader.m_R + " "));
-            mathFraction.AddArgument(BeMUnit.Ins.kN);
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("R=" + m_reader.m_R + " "));
+            mathFragment.AddArgument(BeMUnit.Ins.kN);
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(GetRaFormula());
-            mathFraction.AddArgument(new BeMNormal(compareString + "R"));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(GetRaFormula());
+            mathFragment.AddArgument(new BeMNormal(compareString + "R"));
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
 
             m_wordDoc.AddParagraph("所以");
@@ -230,81 +230,81 @@ namespace BeReport
             m_wordDoc.AddParagraph(paragraph);
 
             m_wordDoc.AddParagraph("承载力富余度为");
-            mathFraction = new BeMFragment();
+            mathFragment = new BeMFragment();
             BeMFragment bemFragment = new BeMFragment();
             bemFragment.AddArgument(GetRaFormula());
             bemFragment.AddArgument(new BeMNormal("-R"));
-            mathFraction.AddArgument(new BeMFraction(bemFragment, new BeMNormal("R")));
-            mathFraction.AddArgument(new BeMNormal("×100％=" + m_reader.m_RRatio + "％"));
-            math = new BeMath(mathFraction);
+            mathFragment.AddArgument(new BeMFraction(bemFragment, new BeMNormal("R")));
+            mathFragment.AddArgument(new BeMNormal("×100％=" + m_reader.m_RRatio + "％"));
+            math = new BeMath(mathFragment);
             m_wordDoc.AddMath(math);
         }
 
         private BeMFragment GetQrFormula()
         {
-            BeMFragment mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(
+            BeMFragment mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(
                 new BeMNormal("q"),
                 new BeMNormal("r")));
-            mathFraction.AddArgument(new BeMNormal("="));
-            mathFraction.AddArgument(new BeMSub(
+            mathFragment.AddArgument(new BeMNormal("="));
+            mathFragment.AddArgument(new BeMSub(
                 new BeMNormal("m"),
                 new BeMNormal("0")));
-            mathFraction.AddArgument(new BeMNormal("λ"));
-            BeMFragment tempMathFraction = new BeMFragment();
-            tempMathFraction.AddArgument(new BeMDelimiter(
+            mathFragment.AddArgument(new BeMNormal("λ"));
+            BeMFragment tempMathFragment = new BeMFragment();
+            tempMathFragment.AddArgument(new BeMDelimiter(
                 new BeMSub(
                   new BeMNormal("f"),
                   new BeMNormal("a0")), "[", "]"));
-            tempMathFraction.AddArgument(new BeMNormal("+"));
-            tempMathFraction.AddArgument(new BeMSub(
+            tempMathFragment.AddArgument(new BeMNormal("+"));
+            tempMathFragment.AddArgument(new BeMSub(
                   new BeMNormal("k"),
                   new BeMNormal("2")
                   ));
-            tempMathFraction.AddArgument(new BeMSub(
+            tempMathFragment.AddArgument(new BeMSub(
                   new BeMNormal("γ"),
                   new BeMNormal("2")
                   ));
-            tempMathFraction.AddArgument(new BeMDelimiter(
+            tempMathFragment.AddArgument(new BeMDelimiter(
                    new BeMNormal("h-3"),
                    "(", ")"
                    ));
-            mathFraction.AddArgument(new BeMDelimiter(
-                tempMathFraction, "[", "]"));
-            return mathFraction;
+            mathFragment.AddArgument(new BeMDelimiter(
+                tempMathFragment, "[", "]"));
+            return mathFragment;
         }
 
         private BeMFragment GetRaTotalFormula()
         {
-            BeMFragment mathFraction = new BeMFragment();
-            mathFraction.AddArgument(GetRaFormula());
-            mathFraction.AddArgument(new BeMNormal("="));
-            mathFraction.AddArgument(GetFrictionForceFormula());
-            mathFraction.AddArgument(new BeMNormal("+"));
-            mathFraction.AddArgument(new BeMSub(
+            BeMFragment mathFragment = new BeMFragment();
+            mathFragment.AddArgument(GetRaFormula());
+            mathFragment.AddArgument(new BeMNormal("="));
+            mathFragment.AddArgument(GetFrictionForceFormula());
+            mathFragment.AddArgument(new BeMNormal("+"));
+            mathFragment.AddArgument(new BeMSub(
                 new BeMNormal("A"),
                 new BeMNormal("p")));
-            mathFraction.AddArgument(new BeMSub(
+            mathFragment.AddArgument(new BeMSub(
                 new BeMNormal("q"),
                 new BeMNormal("r")
                 ));
-            return mathFraction;
+            return mathFragment;
         }
 
         private BeMFragment GetFrictionForceFormula()
         {
-            BeMFragment mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMFraction(new BeMNormal("1"), new BeMNormal("2")));
-            mathFraction.AddArgument(new BeMNormal("u"));
-            BeMFragment tempMathFraction = new BeMFragment();
-            tempMathFraction.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("ik")));
-            tempMathFraction.AddArgument(new BeMSub(new BeMNormal("l"), new BeMNormal("i")));
-            BeMNary bemNary = new BeMNary(tempMathFraction,
+            BeMFragment mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMFraction(new BeMNormal("1"), new BeMNormal("2")));
+            mathFragment.AddArgument(new BeMNormal("u"));
+            BeMFragment tempMathFragment = new BeMFragment();
+            tempMathFragment.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("ik")));
+            tempMathFragment.AddArgument(new BeMSub(new BeMNormal("l"), new BeMNormal("i")));
+            BeMNary bemNary = new BeMNary(tempMathFragment,
                 new BeMNormal("i=1"), new BeMNormal("n"));
             bemNary.AccentChar = "∑";
             bemNary.LimitLocation = DocumentFormat.OpenXml.Math.LimitLocationValues.UnderOver;
-            mathFraction.AddArgument(bemNary);
-            return mathFraction;
+            mathFragment.AddArgument(bemNary);
+            return mathFragment;
         }
 
         private void AddFormula()
@@ -330,10 +330,10 @@ namespace BeReport
             mathParagraph = new BeParagraph();
             mathParagraph.AddContent(math);
             mathParagraph.AddContent("——桩身周长。       对本桩基    ");
-            BeMFragment mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("u=πD=" + m_reader.m_u + "  "));
-            mathFraction.AddArgument(BeMUnit.Ins.m);
-            math = new BeMath(mathFraction);
+            BeMFragment mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("u=πD=" + m_reader.m_u + "  "));
+            mathFragment.AddArgument(BeMUnit.Ins.m);
+            math = new BeMath(mathFragment);
             mathParagraph.AddContent(math);
             m_wordDoc.AddParagraph(mathParagraph);
 
@@ -341,15 +341,15 @@ namespace BeReport
             mathParagraph = new BeParagraph();
             mathParagraph.AddContent(math);
             mathParagraph.AddContent("——桩端截面面积。       对本桩基    ");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("A"), new BeMNormal("p")));
-            mathFraction.AddArgument(new BeMNormal("="));
-            mathFraction.AddArgument(new BeMFraction(new BeMNormal("1"), new BeMNormal("4")));
-            mathFraction.AddArgument(new BeMNormal("π"));
-            mathFraction.AddArgument(new BeMSuper(new BeMNormal("D"), new BeMNormal("2")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_Ap + "  "));
-            mathFraction.AddArgument(new BeMSuper(new BeMNormal("m"), new BeMNormal("2")));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("A"), new BeMNormal("p")));
+            mathFragment.AddArgument(new BeMNormal("="));
+            mathFragment.AddArgument(new BeMFraction(new BeMNormal("1"), new BeMNormal("4")));
+            mathFragment.AddArgument(new BeMNormal("π"));
+            mathFragment.AddArgument(new BeMSuper(new BeMNormal("D"), new BeMNormal("2")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_Ap + "  "));
+            mathFragment.AddArgument(new BeMSuper(new BeMNormal("m"), new BeMNormal("2")));
+            math = new BeMath(mathFragment);
             mathParagraph.AddContent(math);
             m_wordDoc.AddParagraph(mathParagraph);
 
@@ -380,11 +380,11 @@ namespace BeReport
             mathParagraph.AddContent("——桩端处土的承载力容许值，当持力层为砂土、碎石土时，若计算超过下列值时，宜按下列值采用：粉砂1000kPa；细砂1150kPa；中砂、粗砂、砾砂1450kPa；碎石土2750kPa。");
             m_wordDoc.AddParagraph(mathParagraph);
 
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMNormal("["));
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("f"), new BeMNormal("a0")));
-            mathFraction.AddArgument(new BeMNormal("]"));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMNormal("["));
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("f"), new BeMNormal("a0")));
+            mathFragment.AddArgument(new BeMNormal("]"));
+            math = new BeMath(mathFragment);
             mathParagraph = new BeParagraph();
             mathParagraph.AddContent(math);
             mathParagraph.AddContent("——桩端处土的承载力基本容许值。");
@@ -418,10 +418,10 @@ namespace BeReport
             mathParagraph = new BeParagraph();
             mathParagraph.AddContent(math);
             mathParagraph.AddContent("——清底系数，按照《规范》表5.3.3-3选用。对本桩基   ");
-            mathFraction = new BeMFragment();
-            mathFraction.AddArgument(new BeMSub(new BeMNormal("m"), new BeMNormal("0")));
-            mathFraction.AddArgument(new BeMNormal("=" + m_reader.m_m0));
-            math = new BeMath(mathFraction);
+            mathFragment = new BeMFragment();
+            mathFragment.AddArgument(new BeMSub(new BeMNormal("m"), new BeMNormal("0")));
+            mathFragment.AddArgument(new BeMNormal("=" + m_reader.m_m0));
+            math = new BeMath(mathFragment);
             mathParagraph.AddContent(math);
 
             m_wordDoc.AddParagraph(mathParagraph);
