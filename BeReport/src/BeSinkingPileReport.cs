@@ -204,12 +204,12 @@ public class BeSinkingPileReport : BePileReport
     {
         BeMFragment frag = new BeMFragment();
         frag.AddArgument(new BeMNormal("u"));
-        BeMFragment delim = new BeMFragment();
-        delim.AddArgument(new BeMSub(new BeMNormal("α"), new BeMNormal("i")));
-        delim.AddArgument(new BeMSub(new BeMNormal("l"), new BeMNormal("i")));
-        delim.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("ik")));
+        BeMFragment summand = new BeMFragment();
+        summand.AddArgument(new BeMSub(new BeMNormal("α"), new BeMNormal("i")));
+        summand.AddArgument(new BeMSub(new BeMNormal("l"), new BeMNormal("i")));
+        summand.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("ik")));
 
-        BeMNary sum = new BeMNary(delim, new BeMNormal("i=1"), new BeMNormal("n"));
+        BeMNary sum = new BeMNary(summand, new BeMNormal("i=1"), new BeMNormal("n"));
         sum.AccentChar = "∑";
         sum.LimitLocation = DocumentFormat.OpenXml.Math.LimitLocationValues.UnderOver;
 
@@ -219,11 +219,11 @@ public class BeSinkingPileReport : BePileReport
 
     private BeMFragment GetBearingCapacityFormula()
     {
-        BeMFragment delim = new BeMFragment();
-        delim.AddArgument(new BeMSub(new BeMNormal("α"), new BeMNormal("r")));
-        delim.AddArgument(new BeMSub(new BeMNormal("A"), new BeMNormal("p")));
-        delim.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("rk")));
-        return delim;
+        BeMFragment product = new BeMFragment();
+        product.AddArgument(new BeMSub(new BeMNormal("α"), new BeMNormal("r")));
+        product.AddArgument(new BeMSub(new BeMNormal("A"), new BeMNormal("p")));
+        product.AddArgument(new BeMSub(new BeMNormal("q"), new BeMNormal("rk")));
+        return product;
     }
 
 
